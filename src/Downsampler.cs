@@ -31,8 +31,8 @@ public class Downsampler
                 Bitmap po1 = new Bitmap(id, false);
 
                 //îďđĺäĺë˙ĺě đŕçěĺđű real source čçîáđŕćĺíč˙
-                wr = ((Image)po1).Width;
-                hr = ((Image)po1).Height;
+                wr = po1.Width;
+                hr = po1.Height;
 
                 //âű÷čńë˙ĺě đŕçěĺđű band source čçîáđŕćĺíč˙
                 w = wr / 2;
@@ -47,7 +47,7 @@ public class Downsampler
                 pb = System.Environment.TickCount;
 
                 //ńîçäŕĺě band ăđŕôč÷ĺńęčé îáúĺęň
-                Bitmap band = new Bitmap((Image)po1, w, h);
+                Bitmap band = new Bitmap(po1, w, h);
                 
                 //ńňŕëčâŕĺě čçîáđŕćĺíčĺ â band,
                 //číčöčŕëčçčđóĺě ëčíč band
@@ -84,7 +84,7 @@ public class Downsampler
 
                 //çŕďčńü čçîáđŕćĺíč˙
                 pb = System.Environment.TickCount;
-                ((Image)band).Save(id + ".png");
+                band.Save(id + ".png");
 
                 //íŕęîďëĺíčĺ âđĺěĺíč çŕďčńč čçîáđŕćĺíč˙ ěě
                 wt += System.Environment.TickCount - pb;
