@@ -13,10 +13,10 @@ public class Downsampler
             System.Console.WriteLine("Downsampling:");
 
             int i, k, x;
-            int n = 0, w, h, wr, hr;
-            int rt = n, pt = n, wt = n;
+            int w, h, wr, hr;
+            int rt = 0, pt = 0, wt = 0;
 
-            int po = n, pb = n;
+            int po = 0, pb = 0;
 
             for (k = 0; k < l; k++)
             {
