@@ -16,38 +16,38 @@ public class Downsampler
             int w, h, wr, hr;
             int rt = 0, pt = 0, wt = 0;
 
-            int po = 0, pb = 0;
+            int readStart = 0, start = 0;
 
             for (k = 0; k < l; k++)
             {
                 System.Console.Write(" - ");
-                string id = args[k];
-                System.Console.Write(id);
+                string fileName = args[k];
+                System.Console.Write(fileName);
 
                 //âđĺě˙ ÷ňĺíč˙
-                po = System.Environment.TickCount;
+                readStart = System.Environment.TickCount;
 
                 //÷ňĺíčĺ čçîáđŕćĺíč˙
-                Bitmap po1 = new Bitmap(id, false);
+                Bitmap source = new Bitmap(fileName, false);
 
                 //îďđĺäĺë˙ĺě đŕçěĺđű real source čçîáđŕćĺíč˙
-                wr = po1.Width;
-                hr = po1.Height;
+                wr = source.Width;
+                hr = source.Height;
 
                 //âű÷čńë˙ĺě đŕçěĺđű band source čçîáđŕćĺíč˙
                 w = wr / 2;
                 h = hr / 2;
 
                 //íŕęîďëĺíčĺ âđĺěĺíč ÷ňĺíč˙ ěě
-                rt += System.Environment.TickCount - po;
+                rt += System.Environment.TickCount - readStart;
 
                 System.Console.Write(".");
 
                 //îáđŕáîňęŕ čçîáđŕćĺíč˙
-                pb = System.Environment.TickCount;
+                start = System.Environment.TickCount;
 
                 //ńîçäŕĺě band ăđŕôč÷ĺńęčé îáúĺęň
-                Bitmap band = new Bitmap(po1, w, h);
+                Bitmap band = new Bitmap(source, w, h);
                 
                 //ńňŕëčâŕĺě čçîáđŕćĺíčĺ â band,
                 //číčöčŕëčçčđóĺě ëčíč band
@@ -62,10 +62,10 @@ public class Downsampler
                     {
                         //ňđč číäĺęńŕ RGB äë˙ ęëţ÷ĺé č číäĺęń A äë˙ ŕëüôű
                         //ďîëó÷ŕĺěűĺ ó ęŕćäîé ńîîňâĺňńňâóţůĺéń ňî÷ęč
-                        p1 = po1.GetPixel(x * 2, i * 2);
-                        p2 = po1.GetPixel(x * 2 + 1, i * 2);
-                        p3 = po1.GetPixel(x * 2, i * 2 + 1);
-                        p4 = po1.GetPixel(x * 2 + 1, i * 2 + 1);
+                        p1 = source.GetPixel(x * 2, i * 2);
+                        p2 = source.GetPixel(x * 2 + 1, i * 2);
+                        p3 = source.GetPixel(x * 2, i * 2 + 1);
+                        p4 = source.GetPixel(x * 2 + 1, i * 2 + 1);
 
                         //âű÷čńëĺíč˙ ńđĺäíĺăî çíŕ÷ĺíč˙ číäĺęńîâ
                         a1 = (p1.A + p2.A + p3.A + p4.A) / 4;
@@ -78,16 +78,16 @@ public class Downsampler
                     }
 
                 //íŕęîďëĺíčĺ âđĺěĺíč îáđŕáîňęč ěě
-                pt += System.Environment.TickCount - pb;
+                pt += System.Environment.TickCount - start;
 
                 System.Console.Write("png");
 
                 //çŕďčńü čçîáđŕćĺíč˙
-                pb = System.Environment.TickCount;
-                band.Save(id + ".png");
+                start = System.Environment.TickCount;
+                band.Save(fileName + ".png");
 
                 //íŕęîďëĺíčĺ âđĺěĺíč çŕďčńč čçîáđŕćĺíč˙ ěě
-                wt += System.Environment.TickCount - pb;
+                wt += System.Environment.TickCount - start;
 
                 System.Console.WriteLine();
             }
